@@ -1,0 +1,11 @@
+/// <summary>
+/// Shared callback signatures with zero to three arguments.
+/// </summary>
+public delegate void Callback();
+public delegate void CallbackNoRet<T>(T arg1);
+/// <summary>
+/// This one returns a value of the same type as its argument.
+/// </summary>
+public delegate T Callback<T>(T arg1);
+public delegate void Callback<T, U>(T arg1, U arg2);
+public delegate void Callback<T, U, V>(T arg1, U arg2, V arg3);

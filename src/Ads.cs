@@ -3,7 +3,6 @@ using System;
 using ChartboostSDK;
 using GoogleMobileAds.Api;
 using UnityEngine.Advertisements;
-using _Project.Scripts;
 
 public class Ads : MonoBehaviour {
 
@@ -43,6 +42,7 @@ public class Ads : MonoBehaviour {
 
 	public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
 	{
+		PlayerRManager.player.setCoins(PlayerRManager.player.coins + 5000, false);
 		// Scene 0 refreshes the store. Any other scene refreshes the play UI.
 		if (Application.loadedLevel == 0)
 		{

@@ -168,12 +168,19 @@ public static class MenuScene
 	}
 
 	/// <summary>
-	/// Builds the scene and runs frames until the loading screen has closed and the first
-	/// screen is shown.
+	/// Builds the scene, then opens it.
 	/// </summary>
 	public static void Load()
 	{
 		Build();
+		Open();
+	}
+
+	/// <summary>
+	/// Runs frames until the loading screen has closed and the first screen is shown.
+	/// </summary>
+	public static void Open()
+	{
 		for (int i = 0; i < 300 && (i == 0 || GameR.gameState == GameState.LOADING); i++)
 		{
 			Engine.Frame();

@@ -10,7 +10,10 @@ public static class Program
 {
 	public static void Main()
 	{
-		MenuScene.Load();
+		MenuScene.Build();
+		Engine.Frame();
+		Console.Write(MenuScene.ScreenText());
+		MenuScene.Open();
 		Console.Write(MenuScene.ScreenText());
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)

@@ -1028,7 +1028,7 @@ public class Store : MonoBehaviour
 		while (true)
 		{
 			yield return 1f;
-			if (UIManager.Instance.menuComplete && UIManager.Instance.weaponComplete && UIManager.Instance.setComplete && UIManager.Instance.mapComplete && UIManager.Instance.shopComplete && UIManager.Instance.defneseComplete && UIManager.Instance.shopComplete)
+			if (UIManager.Instance.menuComplete && UIManager.Instance.weaponComplete && UIManager.Instance.setComplete && UIManager.Instance.mapComplete && UIManager.Instance.shopComplete && UIManager.Instance.defneseComplete && UIManager.Instance.storeComplete)
 			{
 				UIManager.Instance.levelComplete = false;
 				base.StartCoroutine(this.Move(LevelS.levelScript.levelObj, new Vector3(-800f, 0f, 0f)));

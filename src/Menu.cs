@@ -198,9 +198,9 @@ public class Menu : MonoBehaviour {
                 yield return new WaitForSeconds(0.05f);
                 StartCoroutine(Move(rateObj.gameObject, new Vector3(500, -80, 0)));
                 yield return new WaitForSeconds(0.05f);
-                StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(-347.6f, -113.8f, 0)));
+                StartCoroutine(Move(freeCoinsObj.gameObject, new Vector3(500, -113.8f, 0)));
                 yield return new WaitForSeconds(0.05f);
-                StartCoroutine(Move(moreObj.gameObject, new Vector3(-340.4f, -161.5f, 0)));
+                StartCoroutine(Move(moreObj.gameObject, new Vector3(500, -161.5f, 0)));
                 yield return new WaitForSeconds(0.05f);
                 StartCoroutine(Move(gameObj1.gameObject, new Vector3(500, 131.8f, 0)));
                 break;

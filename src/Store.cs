@@ -201,8 +201,7 @@ public class Store : MonoBehaviour
 	/// </summary>
 	public bool StoreBtnResponse()
 	{
-		string btnname = BtnClick.btnname;
-		switch (btnname)
+		switch (BtnClick.btnname)
 		{
 		case "FreeCoins":
 			UnityAds.unityads.ShowRewordAds();
@@ -258,16 +257,16 @@ public class Store : MonoBehaviour
 		case "ACHV":
 		{
 			// Sends the best sniper level across the four maps, indexes 0 to 3.
-			int num = 0;
+			int bestLevel = 0;
 			for (int i = 0; i < 4; i++)
 			{
 				int sniperModeLevel = GameR.modeManager.getSniperModeLevel(i);
-				if (num < sniperModeLevel)
+				if (bestLevel < sniperModeLevel)
 				{
-					num = sniperModeLevel;
+					bestLevel = sniperModeLevel;
 				}
 			}
-			U3dCallAndroid.ShowAchievementsRequested(num);
+			U3dCallAndroid.ShowAchievementsRequested(bestLevel);
 			break;
 		}
 		case "Game1":
@@ -332,17 +331,16 @@ public class Store : MonoBehaviour
 		{
 			// Button names carry their index as a suffix, for example "Map3" gives 3; a name with
 			// no number after the prefix makes int.Parse throw.
-			int num = int.Parse(BtnClick.btnname.Replace("Map", string.Empty));
-			GameR.mapManager.SetCurMapIndex(num);
+			GameR.mapManager.SetCurMapIndex(int.Parse(BtnClick.btnname.Replace("Map", string.Empty)));
 			LevelS.levelScript.ShowLevelS(true);
 			return;
 		}
 		if (BtnClick.btnname.StartsWith("Rank"))
 		{
-			int num2 = int.Parse(BtnClick.btnname.Replace("Rank", string.Empty));
+			int rank = int.Parse(BtnClick.btnname.Replace("Rank", string.Empty));
 			// Rank buttons are one-based while getSniperModeLevel is zero-based, so "Rank1" reads
 			// level index 0.
-			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getSniperModeLevel(num2 - 1), num2);
+			U3dCallAndroid.ShowLeaderboardsRequested(GameR.modeManager.getSniperModeLevel(rank - 1), rank);
 		}
 	}
 
@@ -433,9 +431,8 @@ public class Store : MonoBehaviour
 	{
 		if (BtnClick.btnname.StartsWith("LW"))
 		{
-			int num = int.Parse(BtnClick.btnname.Replace("LW", string.Empty));
 			// Weapon button names are one-based, for example "LW1" selects index 0.
-			this.curSWp = num - 1;
+			this.curSWp = int.Parse(BtnClick.btnname.Replace("LW", string.Empty)) - 1;
 			Debug.Log(0);
 			this.ShowWeapon(true);
 			return;
@@ -445,8 +442,7 @@ public class Store : MonoBehaviour
 			WeaponR weapon = GameR.weaponManager.GetWeapon(this.curSWp);
 			// Shop.Buy returns the quantity bought; a value of zero or less means the purchase did
 			// not go through and nothing is changed.
-			int num2 = Shop.Buy(1, weapon.price);
-			if (num2 > 0)
+			if (Shop.Buy(1, weapon.price) > 0)
 			{
 				weapon.setActive(true, false);
 				GameR.weaponManager.EquipeGun(this.curSWp);
@@ -473,11 +469,10 @@ public class Store : MonoBehaviour
 			ShowMessage.msg.showMsg(GameStringR.cantBuyBullet);
 			return;
 		}
-		int clipPrice = weapon2.getClipPrice();
-		int num3 = Shop.Buy(5, clipPrice);
-		if (num3 > 0)
+		int bought = Shop.Buy(5, weapon2.getClipPrice());
+		if (bought > 0)
 		{
-			weapon2.setClips(weapon2.clips + num3, false);
+			weapon2.setClips(weapon2.clips + bought, false);
 			GameR.gameSoundRes.PlayBuyBullet();
 			this.ShowWeapon(true);
 		}
@@ -590,44 +585,40 @@ public class Store : MonoBehaviour
 		}
 		if (btnname == "Reduce")
 		{
-			int num = int.Parse(this.medicalCount.text);
+			int count = int.Parse(this.medicalCount.text);
 			// The quantity never goes below 1.
-			if (num <= 1)
+			if (count <= 1)
 			{
 				return;
 			}
-			this.medicalCount.text = string.Empty + (num - 1);
+			this.medicalCount.text = string.Empty + (count - 1);
 			this.ShowDefense(true);
 			return;
 		}
-		else if (btnname != null)
+		if (btnname == "BuyM")
 		{
-			if (btnname == "BuyM")
+			PropR medical = GameR.propManager.getMedical();
+			int bought = Shop.Buy(int.Parse(this.medicalCount.text), medical.price);
+			if (bought > 0)
 			{
-				PropR medical = GameR.propManager.getMedical();
-				int num2 = Shop.Buy(int.Parse(this.medicalCount.text), medical.price);
-				if (num2 > 0)
-				{
-					medical.setCount(medical.count + num2, false);
-					this.ShowDefense(true);
-					this.UpdateStore();
-				}
-				return;
+				medical.setCount(medical.count + bought, false);
+				this.ShowDefense(true);
+				this.UpdateStore();
 			}
-			if (btnname == "Upgrade")
+			return;
+		}
+		if (btnname == "Upgrade")
+		{
+			// The price asked is for the next level, deflevel plus one, the same figure the
+			// upgrade label shows.
+			int price = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1);
+			if (Shop.Buy(1, price) > 0)
 			{
-				// The price asked is for the next level, deflevel plus one, the same figure the
-				// upgrade label shows.
-				int price = NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1);
-				int num3 = Shop.Buy(1, price);
-				if (num3 > 0)
-				{
-					PlayerRManager.player.setDefLevel(PlayerRManager.player.deflevel + 1);
-					this.ShowDefense(true);
-					this.UpdateStore();
-				}
-				return;
+				PlayerRManager.player.setDefLevel(PlayerRManager.player.deflevel + 1);
+				this.ShowDefense(true);
+				this.UpdateStore();
 			}
+			return;
 		}
 	}
 

@@ -102,14 +102,8 @@ public class Store : MonoBehaviour
 
 	public void UpdateStore()
 	{
-		this.medical.text = string.Concat(new object[]{
-			string.Empty,
-			GameR.propManager.getMedical().getCount()
-		});
-		this.coins.text = string.Concat(new object[]{
-			string.Empty,
-			PlayerRManager.player.coins
-		});
+		this.medical.text = string.Empty + GameR.propManager.getMedical().getCount();
+		this.coins.text = string.Empty + PlayerRManager.player.coins;
 	}
 
 	/// <summary>
@@ -560,13 +554,8 @@ public class Store : MonoBehaviour
 			// the count label must hold an integer.
 			this.medicalPrice.text = string.Empty + int.Parse(this.medicalCount.text) * GameR.propManager.getMedical().price;
 			this.defensePoint.text = "Defense:" + PlayerRManager.player.deflevel;
-			this.updateToNeed.text = string.Concat(new object[]{
-				"Upgrade To Defense ",
-				PlayerRManager.player.deflevel + 1,
-				"\r\nNeed ",
-				NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1),
-				" Coins."
-			});
+			this.updateToNeed.text = "Upgrade To Defense " + (PlayerRManager.player.deflevel + 1) + "\r\nNeed "
+				+ NumericalZombieModeManager.needCoinsUpgrade(PlayerRManager.player.deflevel + 1) + " Coins.";
 		}
 		else
 		{
@@ -960,7 +949,6 @@ public class Store : MonoBehaviour
 			{
 				UIManager.Instance.storeComplete = false;
 				this.storeObj.SetActive(true);
-				UIManager.Instance.storeComplete = false;
 				yield return new WaitForSeconds(0.05f);
 				base.StartCoroutine(this.Move(this.weaObj, new Vector3(-500f, -126f, 0f)));
 				yield return new WaitForSeconds(0.05f);

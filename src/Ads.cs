@@ -13,12 +13,12 @@ public class Ads : MonoBehaviour {
 	public static bool HasPlayedGame = false;
 	public static bool LoadingAdsShowed = false;
 
-	public GoogleMobileAds.Api.RewardBasedVideoAd rewardBasedVideo;
+	public RewardBasedVideoAd rewardBasedVideo;
 
-	public static GoogleMobileAds.Api.BannerView _bannerView;
-	private static GoogleMobileAds.Api.InterstitialAd interstitial;
-	private static GoogleMobileAds.Api.InterstitialAd interstitial2;
-	private static GoogleMobileAds.Api.InterstitialAd interstitial0;
+	public static BannerView _bannerView;
+	private static InterstitialAd interstitial;
+	private static InterstitialAd interstitial2;
+	private static InterstitialAd interstitial0;
 	public static int showAdsCount = 0;
 
 
@@ -34,13 +34,13 @@ public class Ads : MonoBehaviour {
 
     public void loadAdMobRewardVideo()
 	{
-		rewardBasedVideo = GoogleMobileAds.Api.RewardBasedVideoAd.Instance;
+		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		this.rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_ID");
 	}
 
-	public void HandleRewardBasedVideoClosed(object sender, System.EventArgs args)
+	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
 	{
 		PlayerRManager.player.setCoins(PlayerRManager.player.coins + 5000, false);
 		// Scene 0 refreshes the store. Any other scene refreshes the play UI.
@@ -56,7 +56,7 @@ public class Ads : MonoBehaviour {
 		}
 
 		// Loads the next video here because each loaded video plays only once.
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		AdRequest request = new AdRequest.Builder().Build();
 		this.rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_ID");
 	}
 
@@ -86,28 +86,27 @@ public class Ads : MonoBehaviour {
 		// reward video.
 		try
         {
-            string id = BANNERID;
-            _bannerView = new GoogleMobileAds.Api.BannerView(id, GoogleMobileAds.Api.AdSize.Banner, GoogleMobileAds.Api.AdPosition.Bottom);
-            GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+            _bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.Bottom);
+            AdRequest request = new AdRequest.Builder().Build();
             _bannerView.LoadAd(request);
         }
-        catch (Exception e)
+        catch (Exception)
         {
         }
     }
 	
 	public void loadAdMobInterstitial()
 	{
-		interstitial = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		interstitial = new InterstitialAd(INTERSID);
+		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
 		interstitial.OnAdLoaded += this.HandleInterstitialLoaded2;
 	}
 
 	public void loadAdMobInterstitial2()
 	{
-		interstitial2 = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		interstitial2 = new InterstitialAd(INTERSID);
+		AdRequest request = new AdRequest.Builder().Build();
 		interstitial2.LoadAd(request);
 	}
 
@@ -171,12 +170,12 @@ public class Ads : MonoBehaviour {
 		}
 		Chartboost.cacheInterstitial(CBLocation.Default);
 
-		interstitial0 = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		interstitial0 = new InterstitialAd(INTERSID);
+		AdRequest request = new AdRequest.Builder().Build();
 		interstitial0.LoadAd(request);
 	}
 
-	public void HandleInterstitialLoaded2(object sender, System.EventArgs args)
+	public void HandleInterstitialLoaded2(object sender, EventArgs args)
 	{
 		// Hides the loading screen only on the first interstitial load. Raising showAdsCount here
 		// also ends the forced AdMob pick in showAllAds.
@@ -188,7 +187,7 @@ public class Ads : MonoBehaviour {
 		}
 	}
 
-	public void HandleInterstitialLoaded(object sender, System.EventArgs args)
+	public void HandleInterstitialLoaded(object sender, EventArgs args)
 	{
 	}
 
@@ -314,8 +313,8 @@ public class Ads : MonoBehaviour {
 			return true;
 		}
 
-		interstitial0 = new GoogleMobileAds.Api.InterstitialAd(INTERSID);
-		GoogleMobileAds.Api.AdRequest request = new GoogleMobileAds.Api.AdRequest.Builder().Build();
+		interstitial0 = new InterstitialAd(INTERSID);
+		AdRequest request = new AdRequest.Builder().Build();
 		interstitial0.LoadAd(request);
 		UnityAds.unityads.ShowAds();
 		return false;

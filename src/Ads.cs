@@ -37,7 +37,7 @@ public class Ads : MonoBehaviour {
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
 		AdRequest request = new AdRequest.Builder().Build();
-		this.rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_ID");
+		this.rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
 	}
 
 	public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
@@ -57,7 +57,7 @@ public class Ads : MonoBehaviour {
 
 		// Loads the next video here because each loaded video plays only once.
 		AdRequest request = new AdRequest.Builder().Build();
-		this.rewardBasedVideo.LoadAd(request, "YOUR_ADMOB_REWARDED_ID");
+		this.rewardBasedVideo.LoadAd(request, AdsIds.admobRewardId);
 	}
 
 	public bool ShowAdMobRewardVideo()
@@ -325,7 +325,7 @@ public class Ads : MonoBehaviour {
 	/// </summary>
 	public bool showChartboostOnly()
 	{
-		bool b = false;
+		bool shown = false;
 		if (!CheckInterstitialLoaded())
 		{
 			loadAdMobInterstitial();
@@ -334,11 +334,11 @@ public class Ads : MonoBehaviour {
 		if (Chartboost.hasInterstitial(CBLocation.Default))
 		{
 			Chartboost.showInterstitial(CBLocation.Default);
-			b = true;
+			shown = true;
 		}
 		Chartboost.cacheInterstitial(CBLocation.Default);
 
-		return b;
+		return shown;
 	}
 
 	public void displayAdmob()

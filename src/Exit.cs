@@ -64,10 +64,10 @@ public class Exit : MonoBehaviour {
 				Application.Quit();
 				break;
 			case "Game1":
-				U3dCallAndroid.OpenDownload("com.gun.strike.shoot.war.ray");
+				U3dCallAndroid.OpenDownload(AdsIds.game1);
 				break;
 			case "Game2":
-				U3dCallAndroid.OpenDownload("com.counter.terrorism.shoot.ray");
+				U3dCallAndroid.OpenDownload(AdsIds.game2);
 				break;
 		}
 	}

@@ -110,7 +110,7 @@ public class Menu : MonoBehaviour {
                 }
                 break;
             case "Game1":
-                U3dCallAndroid.OpenDownload("com.gun.strike.shoot.war.ray");
+                U3dCallAndroid.OpenDownload(AdsIds.game1);
 
                 break;
             case "Game2":

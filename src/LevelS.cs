@@ -96,13 +96,12 @@ public class LevelS : MonoBehaviour {
 			// Level = button number plus a page offset. For example, Level3 on page 1 gives 3 + 8
 			// = 11.
 			int level = int.Parse(BtnClick.btnname.Replace("Level", "")) +levelCount*curPage;
-			int a = 1;
 			// This is the highest unlocked level for the current map. The lookups take curMapIndex
 			// - 1, while scene and sprite names use curMapIndex itself.
-			a = GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1);
+			int unlockedLevel = GameR.modeManager.getSniperModeLevel(GameR.mapManager.curMapIndex-1);
 			Debug.Log ("selectedLevel:"+level);
 			// Clicks on locked levels are ignored.
-			if (level <= a)
+			if (level <= unlockedLevel)
 			{
 				Debug.Log ("selectedLevel:"+selectedLevel);
 				selectedLevel=level;

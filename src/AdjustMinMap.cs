@@ -9,7 +9,6 @@ public class AdjustMinMap : MonoBehaviour {
 	{
 		minMap = this.gameObject;
 		
-		var x_ratio = Screen.width / 854f;
 		var y_ratio = Screen.height / 480f;
 		
 		rect.anchoredPosition = new Vector2(-5, -183 * y_ratio);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
 
 public class Store : MonoBehaviour
@@ -52,8 +51,6 @@ public class Store : MonoBehaviour
 	public GameObject playObj;
 	public GameObject weaponLeftObj;
 	public GameObject weaponRightObj;
-	private static Dictionary<string, int> md;
-	private static Dictionary<string, int> me;
 
 	/// <summary>
 	/// Positions the buttons and panels off screen before first use, so each show animation slides
